@@ -46,12 +46,16 @@ namespace UnityEngine
 			return new Rect(pivot.x + (r.x - pivot.x) * scale.x, pivot.y + (r.y - pivot.y) * scale.y, r.width * scale.x, r.height * scale.y);
 		}
 
-		static bool Show(string kind, Rect position, string text)
+		static bool Clicked(Rect position)
+		{
+			return Input.click.HasValue && OnScreen(position).Contains(Input.click.Value);
+		}
+
+		static void Show(string kind, Rect position, string text)
 		{
 			Rect r = OnScreen(position);
 			Console.WriteLine(kind + " " + Math.Round(r.x) + "," + Math.Round(r.y) + "," + Math.Round(r.width) + "," + Math.Round(r.height)
 				+ (text == null ? "" : " " + text.Replace("\n", "\\n")));
-			return Input.click.HasValue && r.Contains(Input.click.Value);
 		}
 
 		public static void DrawTexture(Rect position, Texture image)
@@ -66,12 +70,13 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			return Show("Button", position, text);
+			Show("Button", position, text);
+			return Clicked(position);
 		}
 
 		static string Edit(Rect position, string text)
 		{
-			if (Input.click.HasValue && OnScreen(position).Contains(Input.click.Value)) focused = position;
+			if (Clicked(position)) focused = position;
 			return focused.Equals(position) ? text + Input.inputString : text;
 		}
 
