@@ -506,6 +506,6 @@ public class mainscenecode1 : MonoBehaviour
         guiStyle.normal.textColor = pubvar.mycolor7;
         guiStyle.fontSize = 20;
         guiStyle.alignment = TextAnchor.MiddleCenter;
-        GUI.Label(new Rect(pubvar.deltaW, 680, pubvar.myScreenW, 90), tmpSt, guiStyle);
+        GUI.Label(new Rect(pubvar.deltaW, 680, pubvar.baseW, 90), tmpSt, guiStyle);
 	}
 }

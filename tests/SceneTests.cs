@@ -88,7 +88,9 @@ public class SceneTests
 		float deltaW = (1920 / scale - pubvar.baseW) / 2;
 		float x = (deltaW + 90) * scale, y = 600 * scale, w = 200 * scale, h = 50 * scale;
 		string[] args = { "-screen-width", "1920", "-screen-height", "1080" };
-		Assert.Contains($"Button {Math.Round(x)},{Math.Round(y)},{Math.Round(w)},{Math.Round(h)} {pubvar.StrTable[8]}\n", Run(NewFolder(), "", args));
+		string output = Run(NewFolder(), "", args);
+		Assert.Contains($"Button {Math.Round(x)},{Math.Round(y)},{Math.Round(w)},{Math.Round(h)} {pubvar.StrTable[8]}\n", output);
+		Assert.Contains($"Label {Math.Round(deltaW * scale)},{Math.Round(680 * scale)},{Math.Round(pubvar.baseW * scale)},{Math.Round(90 * scale)} Copyright", output);
 		Assert.Contains("LoadLevel LearnMain", Run(NewFolder(), $"click {Math.Round(x + w / 2)} {Math.Round(y + h / 2)}\n", args));
 	}
 
