@@ -12,7 +12,7 @@ public class mainscenecode1 : MonoBehaviour
 	private int tmpTogg;
 	private myLogin xlogin=new myLogin();
 	
-	private pubvar xxx=new pubvar();
+	private pubvar xpubvar=new pubvar();
 	private GUIStyle guiStyle = new GUIStyle();
 	private GUIStyle guiStyle2 = new GUIStyle();
 	private GUIStyle guiStyle3 = new GUIStyle();
@@ -23,7 +23,7 @@ public class mainscenecode1 : MonoBehaviour
 		Application.runInBackground=true;
 		pubvar.myinttmp=pubvar.myint;
 		pubvar.myScreenW = Screen.width ;
-		xxx.AdjScale();
+		xpubvar.AdjScale();
 		pubvar.mydic.wid[1] =  1;pubvar.mydic.engword[1] =  "accounting department";pubvar.mydic.chnword[1] =  "(n.)會計部";pubvar.mydic.fn[1] =  "accounting department";pubvar.mydic.avoiditems[1] =  string.Empty;pubvar.mydic.rankx[1] =  1;pubvar.mydic.preferitems[1] =  string.Empty;
     	pubvar.mydic.wid[2] =  2;pubvar.mydic.engword[2] =  "air-cushion plate";pubvar.mydic.chnword[2] =  "(n.)氣墊板";pubvar.mydic.fn[2] =  "air-cushion plate";pubvar.mydic.avoiditems[2] =  string.Empty;pubvar.mydic.rankx[2] =  1;pubvar.mydic.preferitems[2] =  string.Empty;
     	pubvar.mydic.wid[3] =  3;pubvar.mydic.engword[3] =  "baffle plate";pubvar.mydic.chnword[3] =  "(n.)擋塊；檔板金屬板";pubvar.mydic.fn[3] =  "baffle plate";pubvar.mydic.avoiditems[3] =  string.Empty;pubvar.mydic.rankx[3] =  1;pubvar.mydic.preferitems[3] =  string.Empty;
@@ -414,12 +414,12 @@ public class mainscenecode1 : MonoBehaviour
 		pubvar.stringOfPwd=PlayerPrefs.GetString("stringOfPwd");
 
 		tmpTogg=0;
-		pubvar.aa1 = xxx.MakeTex(2,2,new Color32(200,200,200,255));
-		pubvar.aa2 = xxx.MakeTex(2,2,new Color32(243,246,250,255));
-		pubvar.aa3 = xxx.MakeTex(2,2,new Color32(227,238,252,255));
-		pubvar.aa4 = xxx.MakeTex(2,2,new Color32(236,230,222,255));
-		pubvar.aa5 = xxx.MakeTex(2,2,new Color32(242,242,242,255));
-		pubvar.aa6 = xxx.MakeTex(2,2,new Color(0.0f, 1.0f, 0.0f, 0.5f));
+		pubvar.aa1 = xpubvar.MakeTex(2,2,new Color32(200,200,200,255));
+		pubvar.aa2 = xpubvar.MakeTex(2,2,new Color32(243,246,250,255));
+		pubvar.aa3 = xpubvar.MakeTex(2,2,new Color32(227,238,252,255));
+		pubvar.aa4 = xpubvar.MakeTex(2,2,new Color32(236,230,222,255));
+		pubvar.aa5 = xpubvar.MakeTex(2,2,new Color32(242,242,242,255));
+		pubvar.aa6 = xpubvar.MakeTex(2,2,new Color(0.0f, 1.0f, 0.0f, 0.5f));
 
 		guiStyle4.normal.background = pubvar.aa4;
 		guiStyle4.hover.background = pubvar.aa5;
